@@ -1,0 +1,95 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Moves one bird. It keeps the bird's speed between minVelocity and maxVelocity and turns it round
+/// on hitting Cube1, Cube2 or another bird.
+/// </summary>
+public class Ball : MonoBehaviour 
+{
+    public float maxVelocity = 20f;
+    public float minVelocity = 15f;
+
+    GameObject ChildGameObject1;
+    GameObject ChildGameObject2;
+    GameObject ChildGameObject0;
+
+    void Awake()
+    {
+        // Gives a nonzero start velocity so that Update has a direction to rescale.
+        rigidbody.velocity = new Vector3(1, 1, 0);
+
+    }
+
+    void Start () 
+    {
+
+        ChildGameObject1 = transform.GetChild(1).gameObject;
+        ChildGameObject2 = transform.GetChild(2).gameObject;
+    }
+
+	void Update () 
+    {
+        // Dividing by velMod/limit sets the speed to the limit exactly. For example, a speed of 30
+        // with a maximum of 20 is divided by 1.5 to give 20. With both limits at zero, a moving
+        // bird is divided by infinity and stops.
+        float velMod = Vector3.Magnitude(rigidbody.velocity);
+        if(velMod > maxVelocity)
+        {
+            float devidedby = velMod / maxVelocity;
+            rigidbody.velocity /= devidedby;
+            
+        }
+        else if(velMod < minVelocity)
+        {
+            float devidedby = velMod / minVelocity;
+            rigidbody.velocity /= devidedby;
+            
+        }
+	}
+
+    void OnCollisionEnter(Collision col)
+    {
+        if (col.gameObject.name == "Cube1" || col.gameObject.name == "Cube2" || col.gameObject.tag == "ShootingObject")
+        {
+
+            this.transform.Rotate(0f, 180f , 0f);
+            
+        }
+    }
+
+    /// <summary>
+    /// Cube5 takes the bird out of play: it stops moving and its countdown is switched off, so it
+    /// cannot also cost a bullet.
+    /// </summary>
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.name == "Cube5")
+        {
+            this.gameObject.rigidbody.useGravity = false;
+            maxVelocity = 0;
+            minVelocity = 0;
+            this.gameObject.GetComponent<CounterScript>().enabled = false;
+            ChildGameObject1.SetActive(false);
+            StartCoroutine(ExitMe());
+        }
+    }
+
+
+    IEnumerator ExitMe()
+    {
+        yield return new WaitForSeconds(0.5f);
+        ChildGameObject2.SetActive(true);
+        Vector3 pos = ChildGameObject2.transform.position;
+        pos.x = ChildGameObject1.transform.position.x;
+        // The second child is placed at a fixed height, under the first child's x position.
+        pos.y = -0.6f;
+        pos.z = 0;
+        ChildGameObject2.transform.position = pos;
+        Destroy(this.gameObject, 1f);
+
+    }
+
+
+}
