@@ -17,7 +17,7 @@ public class ExitGame : MonoBehaviour
         // On Android, Escape also reports the back button.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-		
+            Application.Quit();
         }
 	}
 }
