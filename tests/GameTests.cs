@@ -37,11 +37,13 @@ public class GameTests
         Load("Menu");
         Engine.Wait(0.1f);
         Assert.Equal("", Text("StartText"));
-        Engine.Wait(0.25f);
+        Engine.Wait(0.2f);
         Assert.Equal("CLICK HERE TO START", Text("StartText"));
         Engine.Wait(0.25f);
         Assert.Equal("", Text("StartText"));
-        Engine.Wait(25);
+        Engine.Wait(24.05f);
+        Assert.Equal("", Text("StartText"));
+        Engine.Wait(0.5f);
         Assert.Equal("CLICK HERE TO START", Text("StartText"));
         Engine.Wait(0.5f);
         Assert.Equal("CLICK HERE TO START", Text("StartText"));
@@ -97,7 +99,9 @@ public class GameTests
         Assert.Equal((1, 0), (Clouds(), Player.i));
         Engine.Wait(1.05f);
         Assert.Equal((1, 1), (Birds().Length, Player.i));
-        Engine.Wait(5);
+        Engine.Wait(4.5f);
+        Assert.Equal(1, Clouds());
+        Engine.Wait(0.5f);
         Assert.Equal((2, 1), (Clouds(), Player.i));
         Engine.Wait(2);
         Assert.Equal((2, 2), (Birds().Length, Player.i));
@@ -161,7 +165,7 @@ public class GameTests
         Click(bird);
         Assert.Equal((0, 1), (player.i, player.Score));
         Assert.Equal("dead duck", bird.tag);
-        Assert.True(bird.rigidbody.useGravity);
+        Assert.True(bird.rigidbody.useGravity && bird.GetComponent<BoxCollider>().isTrigger);
         Assert.False(bird.transform.GetChild(0).gameObject.activeInHierarchy);
         Assert.True(bird.transform.GetChild(1).gameObject.activeInHierarchy);
         Assert.Empty(Birds());
@@ -185,6 +189,7 @@ public class GameTests
         var countdown = bird.GetComponent<CounterScript>();
         for (int n = 0; countdown.enabled && n < 1000; n++) Engine.Frame();
         Assert.False(countdown.enabled);
+        Assert.False(bird.transform.GetChild(1).gameObject.activeInHierarchy);
         var caught = bird.transform.GetChild(2).gameObject;
         Engine.Wait(0.45f);
         Assert.False(caught.activeInHierarchy);
@@ -207,7 +212,7 @@ public class GameTests
         Engine.Wait(0.9f);
         Assert.False(blast.isPlaying);
         Engine.Wait(0.2f);
-        Assert.True(blast.isPlaying);
+        Assert.True(blast.isPlaying && bird.GetComponent<BoxCollider>().isTrigger);
         Assert.Equal(0, player.i);
         Engine.Wait(1.3f);
         Assert.False(player.dead);
@@ -220,7 +225,10 @@ public class GameTests
     {
         var player = StartRound();
         player.Score = score;
-        while (Birds().Length < 5) Engine.Frame();
+        // The first bird stands for one shot earlier and still falling: it is not counted.
+        Birds().Single().tag = "dead duck";
+        for (int n = 0; Birds().Length < 5 && n < 2000; n++) Engine.Frame();
+        Assert.Equal(5, Birds().Length);
         Assert.False(player.dead);
         Engine.Frame();
         Assert.True(player.dead);
