@@ -35,18 +35,12 @@ public class GameTests
     public void Start_text_blinks_every_quarter_second_then_stays_after_25_seconds()
     {
         Load("Menu");
-        Engine.Wait(0.1f);
-        Assert.Equal("", Text("StartText"));
-        Engine.Wait(0.2f);
-        Assert.Equal("CLICK HERE TO START", Text("StartText"));
-        Engine.Wait(0.25f);
-        Assert.Equal("", Text("StartText"));
-        Engine.Wait(24.05f);
-        Assert.Equal("", Text("StartText"));
-        Engine.Wait(0.5f);
-        Assert.Equal("CLICK HERE TO START", Text("StartText"));
-        Engine.Wait(0.5f);
-        Assert.Equal("CLICK HERE TO START", Text("StartText"));
+        const string shown = "CLICK HERE TO START";
+        foreach (var (seconds, text) in new[] { (0.1f, ""), (0.2f, shown), (0.25f, ""), (24.05f, ""), (0.5f, shown), (0.5f, shown) })
+        {
+            Engine.Wait(seconds);
+            Assert.Equal(text, Text("StartText"));
+        }
     }
 
     [Fact]
