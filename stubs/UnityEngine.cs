@@ -273,7 +273,7 @@ namespace UnityEngine
             Engine.touching.Clear();
             loadedLevelName = name;
             build();
-            foreach (var go in Engine.objects.ToList()) Engine.Wake(go);
+            Engine.Awaken(Engine.Behaviours());
         }
 
         public static void Quit() => Engine.Quit = true;
@@ -337,11 +337,9 @@ namespace UnityEngine
             frame++;
             Simulate();
             var scene = Behaviours();
+            Awaken(scene);
             foreach (var b in scene)
-            {
-                Wake(b.gameObject);
                 if (b.enabled && !b.started && Running(b)) { b.started = true; Call(b, "Start"); }
-            }
             foreach (var b in scene)
                 if (b.enabled && b.started && Running(b)) Call(b, "Update");
             foreach (var r in routines.ToList())
@@ -355,7 +353,7 @@ namespace UnityEngine
 
         static bool Running(MonoBehaviour b) => !b.gameObject.destroyed && b.gameObject.activeInHierarchy;
 
-        static List<MonoBehaviour> Behaviours() =>
+        internal static List<MonoBehaviour> Behaviours() =>
             objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 
         internal static IEnumerable<BoxCollider> Boxes() =>
@@ -365,8 +363,13 @@ namespace UnityEngine
         internal static void Wake(GameObject go)
         {
             if (!go.activeInHierarchy) return;
-            foreach (var b in go.components.OfType<MonoBehaviour>().Where(b => !b.awoken).ToList()) { b.awoken = true; Call(b, "Awake"); }
+            Awaken(go.components.OfType<MonoBehaviour>().ToList());
             foreach (var child in go.transform.children.ToList()) Wake(child.gameObject);
+        }
+
+        internal static void Awaken(List<MonoBehaviour> behaviours)
+        {
+            foreach (var b in behaviours.Where(b => !b.awoken)) { b.awoken = true; Call(b, "Awake"); }
         }
 
         /// <summary>Sends an engine message to a script's method of that name, private ones too.</summary>
