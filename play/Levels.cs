@@ -55,7 +55,8 @@ public static class Levels
     {
         var button = Make(name, x, y, parent);
         button.AddComponent<RCGLoadLevel>();
-        button.AddComponent<AudioSource>();
+        // A blank placeholder for the click sound: a tenth of a second of silence.
+        button.AddComponent<AudioSource>().clip = AudioClip.Create("Click", 4410, 1, 44100, false, false);
         return button;
     }
 

@@ -159,8 +159,17 @@ namespace UnityEngine
     /// <summary>There is no sound device: playing marks the source and prints a line naming its object.</summary>
     public class AudioSource : Behaviour
     {
+        public AudioClip clip;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; Console.WriteLine("sound: " + gameObject.name); }
+    }
+
+    /// <summary>A silent clip: only its length is kept.</summary>
+    public class AudioClip : Object
+    {
+        public float length { get; private set; }
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool _3D, bool stream) =>
+            new() { name = name, length = (float)lengthSamples / frequency };
     }
 
     public class GUIText : Behaviour { public string text; }

@@ -49,14 +49,16 @@ public class GameTests
         Load("Menu");
         var button = GameObject.Find("StartButton").GetComponent<RCGLoadLevel>();
         button.LoadLevel("Nowhere");
+        Engine.Wait(0.2f);
         Assert.Equal("Menu", Application.loadedLevelName);
         Assert.NotNull(GameObject.Find("StartText"));
 
         button.LoadLevel("Game");
+        Assert.True(GameObject.Find("StartButton") && button.audio.isPlaying);
+        Engine.Wait(0.2f);
         Assert.Equal("Game", Application.loadedLevelName);
         Assert.Null(GameObject.Find("StartText"));
         Assert.NotNull(Player);
-        Assert.True(button.audio.isPlaying);
     }
 
     [Fact]
