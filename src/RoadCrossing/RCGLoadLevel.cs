@@ -4,10 +4,6 @@ using UnityEngine;
 namespace RoadCrossing {
     public class RCGLoadLevel : MonoBehaviour
     {
-        public RCGLoadLevel()
-        {
-        }
-
         /// <summary>
         /// levelName must be a scene that is included in the build settings. It loads once the
         /// button's sound has played, as loading destroys the sound's source with the old scene.
