@@ -27,7 +27,7 @@ public class ObjectSpawner : MonoBehaviour
         PlayerInput inputController = playerInputObject.GetComponent<PlayerInput>();
         inputController.i = inputController.i + 1;  
 		
-		Transform clone = (Transform) Instantiate(objectPrefab, transform.position, transform.rotation);
+		Instantiate(objectPrefab, transform.position, transform.rotation);
 
         audio.Play();
 

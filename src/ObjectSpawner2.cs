@@ -26,7 +26,7 @@ public class ObjectSpawner2 : MonoBehaviour
         PlayerInput inputController = playerInputObject.GetComponent<PlayerInput>();
         inputController.i = inputController.i + 1;
 
-		Transform clone = (Transform) Instantiate(objectPrefab, transform.position, transform.rotation);
+		Instantiate(objectPrefab, transform.position, transform.rotation);
 
         audio.Play();
 

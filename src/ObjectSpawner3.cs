@@ -28,7 +28,7 @@ public class ObjectSpawner3 : MonoBehaviour
         PlayerInput inputController = playerInputObject.GetComponent<PlayerInput>();
         inputController.i = inputController.i + 2;  
 		
-								Transform clone = (Transform) Instantiate(objectPrefab, transform.position , transform.rotation);
+        Instantiate(objectPrefab, transform.position, transform.rotation);
 
         audio.Play();
 

@@ -14,7 +14,7 @@ public class cloud : MonoBehaviour
 
     void SpawnObject()
     {
-        Transform clone = (Transform)Instantiate(cloud1, transform.position, transform.rotation);
+        Instantiate(cloud1, transform.position, transform.rotation);
         
 
     }
