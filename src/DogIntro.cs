@@ -8,8 +8,8 @@ public class DogIntro : MonoBehaviour
 
 	public float timer;
 	private float count;
-	private bool bool1;
-	GameObject cam1;
+	private bool counting;
+	GameObject mainCamera;
 	
 	public GameObject duck;
 
@@ -17,9 +17,9 @@ public class DogIntro : MonoBehaviour
 	void Start () {
 
 		count = 0f;
-		bool1 = true;
-		cam1 = GameObject.Find ("Main Camera");
-		cam1.GetComponent<PlayerInput> ().enabled = false;
+		counting = true;
+		mainCamera = GameObject.Find ("Main Camera");
+		mainCamera.GetComponent<PlayerInput> ().enabled = false;
 	
 	
 	}
@@ -27,24 +27,24 @@ public class DogIntro : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 	
-		if (bool1) 
+		if (counting) 
 		{
 		
-			count = count + (1 * Time.deltaTime);
+			count = count + Time.deltaTime;
 			
 			
 			if (count > timer)
 			{
 			    
 				count = 0;
-				bool1 = false;
+				counting = false;
 				Destroy(this.gameObject);
-				cam1.GetComponent<PlayerInput> ().enabled = true;
+				mainCamera.GetComponent<PlayerInput> ().enabled = true;
 			}
 		}
 		// This still runs in the frame of the Destroy call, because the object is only removed at
 		// the end of the frame.
-		if (!bool1) 
+		if (!counting) 
 		{
 			duck.SetActive(true);
 		}
