@@ -17,8 +17,8 @@ public class PlayerInput : MonoBehaviour
     public bool dead;
     private bool ad_ok = true;
 
-    GameObject[] game;
-    GameObject[] game2;
+    GameObject[] liveBirds;
+    GameObject[] deadDucks;
 	public Transform GameOver;
 	public GameObject swpam1;
     public GameObject swpam2;
@@ -45,10 +45,10 @@ public class PlayerInput : MonoBehaviour
 		
 
          // Refreshed every frame, before the click check below uses its length.
-         game = GameObject.FindGameObjectsWithTag("ShootingObject");
+         liveBirds = GameObject.FindGameObjectsWithTag("ShootingObject");
 
          // Five or more live birds end the round.
-         if (game.Length >= 5)
+         if (liveBirds.Length >= 5)
          {
              Debug.Log("birds more than 5");
              dead = true;
@@ -58,17 +58,17 @@ public class PlayerInput : MonoBehaviour
         // the ad to a single showing.
         if (dead)
         {
-            foreach (GameObject gamex in game)
+            foreach (GameObject bird in liveBirds)
             {
 
-                Destroy(gamex);
+                Destroy(bird);
             }
 
-            game2 = GameObject.FindGameObjectsWithTag("dead duck");
-            foreach (GameObject gamey in game2)
+            deadDucks = GameObject.FindGameObjectsWithTag("dead duck");
+            foreach (GameObject deadDuck in deadDucks)
             {
 
-                Destroy(gamey);
+                Destroy(deadDuck);
             }
 
             Doglaugh.SetActive(true);
@@ -96,7 +96,7 @@ public class PlayerInput : MonoBehaviour
 
             // A click fires only while bullets are at least the number of live birds. For example,
             // 3 birds and 2 bullets ends the round 1 s later.
-            if (game.Length <= i)
+            if (liveBirds.Length <= i)
             {
                 
                 i = i - 1;
@@ -111,14 +111,14 @@ public class PlayerInput : MonoBehaviour
 
                     if (hit.transform.tag == "ShootingObject")
                     {
-						Ball ballx = hit.transform.GetComponent<Ball>();
+						Ball ball = hit.transform.GetComponent<Ball>();
 						// Slows the falling bird and lets it drift.
-						ballx.maxVelocity = 1.5f;
-						ballx.minVelocity = 0;
+						ball.maxVelocity = 1.5f;
+						ball.minVelocity = 0;
                         audio.Play();
-                        GameObject silhoute = hit.transform.GetChild(0).gameObject;
-                        GameObject duckylhoute = hit.transform.GetChild(1).gameObject;
-                        silhoute.SetActive(false);
+                        GameObject flyingDuck = hit.transform.GetChild(0).gameObject;
+                        GameObject fallingDuck = hit.transform.GetChild(1).gameObject;
+                        flyingDuck.SetActive(false);
                         // Once retagged, the bird no longer counts toward the five-bird limit and
                         // cannot be shot again.
                         hit.transform.tag = "dead duck";
@@ -126,7 +126,7 @@ public class PlayerInput : MonoBehaviour
                         BoxCollider boxCollider = hit.transform.GetComponent<BoxCollider>();
                         // As a trigger it stops bouncing off the cubes and falls under gravity.
                         boxCollider.isTrigger = true;
-                        duckylhoute.SetActive(true);
+                        fallingDuck.SetActive(true);
                         Score = Score + 1;
                         Scoretext.text = "Score: " + Score;
                     }
