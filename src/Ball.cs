@@ -11,9 +11,9 @@ public class Ball : MonoBehaviour
     public float maxVelocity = 20f;
     public float minVelocity = 15f;
 
-    GameObject ChildGameObject1;
-    GameObject ChildGameObject2;
-    GameObject ChildGameObject0;
+    GameObject fallingDuck;
+    GameObject caughtDuck;
+    GameObject flyingDuck;
 
     void Awake()
     {
@@ -25,8 +25,8 @@ public class Ball : MonoBehaviour
     void Start () 
     {
 
-        ChildGameObject1 = transform.GetChild(1).gameObject;
-        ChildGameObject2 = transform.GetChild(2).gameObject;
+        fallingDuck = transform.GetChild(1).gameObject;
+        caughtDuck = transform.GetChild(2).gameObject;
     }
 
 	void Update () 
@@ -37,14 +37,14 @@ public class Ball : MonoBehaviour
         float velMod = Vector3.Magnitude(rigidbody.velocity);
         if(velMod > maxVelocity)
         {
-            float devidedby = velMod / maxVelocity;
-            rigidbody.velocity /= devidedby;
+            float dividedBy = velMod / maxVelocity;
+            rigidbody.velocity /= dividedBy;
             
         }
         else if(velMod < minVelocity)
         {
-            float devidedby = velMod / minVelocity;
-            rigidbody.velocity /= devidedby;
+            float dividedBy = velMod / minVelocity;
+            rigidbody.velocity /= dividedBy;
             
         }
 	}
@@ -71,7 +71,7 @@ public class Ball : MonoBehaviour
             maxVelocity = 0;
             minVelocity = 0;
             this.gameObject.GetComponent<CounterScript>().enabled = false;
-            ChildGameObject1.SetActive(false);
+            fallingDuck.SetActive(false);
             StartCoroutine(ExitMe());
         }
     }
@@ -80,13 +80,13 @@ public class Ball : MonoBehaviour
     IEnumerator ExitMe()
     {
         yield return new WaitForSeconds(0.5f);
-        ChildGameObject2.SetActive(true);
-        Vector3 pos = ChildGameObject2.transform.position;
-        pos.x = ChildGameObject1.transform.position.x;
-        // The second child is placed at a fixed height, under the first child's x position.
+        caughtDuck.SetActive(true);
+        Vector3 pos = caughtDuck.transform.position;
+        pos.x = fallingDuck.transform.position.x;
+        // The caught duck is placed at a fixed height, under the falling duck's x position.
         pos.y = -0.6f;
         pos.z = 0;
-        ChildGameObject2.transform.position = pos;
+        caughtDuck.transform.position = pos;
         Destroy(this.gameObject, 1f);
 
     }
